@@ -1,0 +1,60 @@
+namespace regedit_comLib {
+    using System;
+    using System.Collections;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+    using System.Runtime.Versioning;
+    using System.Security.Permissions;
+    using System.ComponentModel.Design;
+
+    internal interface _IregeditEvents_Event {
+    }
+
+    /// <summary>
+    ///EventProvider for Iregedit</summary>
+    internal sealed partial class _IregeditEvents_EventProvider : object, _IregeditEvents_Event, IDisposable {
+        private IConnectionPointContainer m_ConnectionPointContainer;
+        private ArrayList m_aEventSinkHelpers;
+        private IConnectionPoint m_ConnectionPoint;
+        private void Init() {
+            IConnectionPoint result = null;
+            Guid guid = new Guid(new byte[] {
+                        120,
+                        210,
+                        234,
+                        45,
+                        10,
+                        132,
+                        64,
+                        71,
+                        161,
+                        162,
+                        171,
+                        217,
+                        2,
+                        238,
+                        158,
+                        163});
+            // A failing HRESULT, such as no connection point for this interface ID, surfaces as an
+            // exception and leaves both fields unset.
+            m_ConnectionPointContainer.FindConnectionPoint(ref guid, out result);
+            this.m_ConnectionPoint = ((IConnectionPoint)(result));
+            // Created only after the lookup succeeds, so a failed Init leaves this null.
+            this.m_aEventSinkHelpers = new ArrayList();
+        }
+        /// <summary>
+        ///Constructor</summary>
+        public _IregeditEvents_EventProvider(object container) {
+            // The cast queries the COM object for IConnectionPointContainer and throws
+            // InvalidCastException if it lacks it; a null container passes through and fails in
+            // Init.
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
+        }
+        public void Dispose() {
+            this.Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

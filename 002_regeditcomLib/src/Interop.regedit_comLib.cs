@@ -1,0 +1,81 @@
+namespace regedit_comLib
+{
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+    
+    
+    /// <summary>
+    /// With no class interface generated, COM clients see this type only through the interfaces it
+    /// implements.
+    /// </summary>
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    public sealed class _IregeditEvents_SinkHelper : _IregeditEvents
+    {
+        
+        /// <summary>
+        /// Public so code outside the class can store a value here; it stays zero until then.
+        /// </summary>
+        public int m_dwCookie;
+        
+        internal _IregeditEvents_SinkHelper()
+        {
+            m_dwCookie = 0;
+        }
+    }
+    
+    /// <summary>
+    /// Members are called through the native vtable in the order they are declared, so do not
+    /// reorder, insert or remove methods; the GUID must match the native interface.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("ECBC0A70-6612-4E3E-9382-E229FDF06BB3")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4288)))]
+    public interface Iregedit
+    {
+        
+        /// <summary>
+        /// The dispatch IDs here must stay equal to those on the matching members of regeditClass.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        int can_reg([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string reg_id, [System.Runtime.InteropServices.InAttribute()] long time);
+        
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        bool is_reg_ed();
+        
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        bool regedit_from_file([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string path);
+    }
+    
+    /// <summary>
+    /// The string lists event interface names separated by a null and ends with an extra null; each
+    /// name must match the namespace-qualified type.
+    /// </summary>
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.GuidAttribute("CE4C44E6-F899-42BE-9446-EF5CF7686856")]
+    [System.Runtime.InteropServices.ComSourceInterfacesAttribute("regedit_comLib._IregeditEvents\0\0")]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    public class regeditClass : Iregedit, regedit, _IregeditEvents_Event
+    {
+        
+        /// <summary>
+        /// With extern and InternalCall there is no managed body; the runtime forwards the call to
+        /// the native object.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern int can_reg([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string reg_id, [System.Runtime.InteropServices.InAttribute()] long time);
+        
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern bool is_reg_ed();
+        
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern bool regedit_from_file([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string path);
+    }
+}
