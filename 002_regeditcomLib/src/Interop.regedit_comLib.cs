@@ -24,6 +24,14 @@ namespace regedit_comLib
         }
     }
     
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("2DEAD278-840A-4740-A1A2-ABD902EE9EA3")]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    public interface _IregeditEvents
+    {
+    }
+    
     /// <summary>
     /// Members are called through the native vtable in the order they are declared, so do not
     /// reorder, insert or remove methods; the GUID must match the native interface.
@@ -48,6 +56,13 @@ namespace regedit_comLib
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         bool regedit_from_file([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string path);
+    }
+    
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("ECBC0A70-6612-4E3E-9382-E229FDF06BB3")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(regeditClass))]
+    public interface regedit : Iregedit
+    {
     }
     
     /// <summary>
@@ -77,5 +92,25 @@ namespace regedit_comLib
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern bool regedit_from_file([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string path);
+    }
+
+    /// <summary>
+    ///Unadvises every sink helper and releases the connection point</summary>
+    internal sealed partial class _IregeditEvents_EventProvider
+    {
+        public void Finalize()
+        {
+            if (this.m_ConnectionPoint == null)
+            {
+                return;
+            }
+            foreach (_IregeditEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+            {
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            }
+            this.m_aEventSinkHelpers.Clear();
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+            this.m_ConnectionPoint = null;
+        }
     }
 }

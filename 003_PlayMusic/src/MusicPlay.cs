@@ -29,6 +29,7 @@ namespace PlayMusic
             {
                 Stream m = new FileStream(path + "\\" + pice.ToString() + ".wav", FileMode.Open, FileAccess.Read);
                 sp.Stream = m;
+                sp.Load();
                 sp.Play();
                 m.Close();
             }
