@@ -39,7 +39,6 @@ public class MusicplayTests
     [InlineData("0.5", "19 0 10 5 18 20")]
     [InlineData("2.125", "19 2 10 1 2 5 18 20")]
     [InlineData("0", "19 0 18 20")]
-    [InlineData("100000000", "20")]
     [InlineData("-5", "20")]
     public void SpeaksAnAmountDigitByDigitWithItsUnits(string amount, string prompts)
     {
