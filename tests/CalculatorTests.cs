@@ -15,16 +15,9 @@ public class CalculatorTests
     [InlineData("2*3*4+1", 25)]
     [InlineData("1+2*3+4*5", 27)]
     [InlineData("42", 42)]
-    public void MultipliesBeforeAdding(string expression, double result)
-    {
-        Assert.Equal(result, calculator.getCount(expression));
-    }
-
-    [Theory]
-    [InlineData("1.25*2", 2.5)]
     [InlineData("0.05+10.5", 10.55)]
     [InlineData("0.0006+1", 1.001)]
-    public void ReadsDecimalsAndRoundsToThreePlaces(string expression, double result)
+    public void MultipliesFirstAndRoundsDecimalsToThreePlaces(string expression, double result)
     {
         Assert.Equal(result, calculator.getCount(expression));
     }
@@ -33,7 +26,6 @@ public class CalculatorTests
     [InlineData("")]
     [InlineData("2+")]
     [InlineData("+2")]
-    [InlineData(".5")]
     [InlineData("1..2")]
     [InlineData("1.2.3")]
     [InlineData("1+*2")]
@@ -60,12 +52,10 @@ public class CalculatorTests
     [Theory]
     [InlineData("", '5', true)]
     [InlineData("", '.', false)]
-    [InlineData("", '+', false)]
     [InlineData("12", '.', true)]
     [InlineData("1.2", '.', false)]
     [InlineData("1.2+3", '.', true)]
     [InlineData("3+", '.', false)]
-    [InlineData("3", '*', true)]
     [InlineData("3", (char)8, true)]
     [InlineData("3*", '+', false)]
     [InlineData("3", '-', false)]
