@@ -38,6 +38,7 @@ public class MusicplayTests
     [InlineData("1010.01", "19 1 16 0 1 14 10 0 1 18 20")]
     [InlineData("0.5", "19 0 10 5 18 20")]
     [InlineData("2.125", "19 2 10 1 2 5 18 20")]
+    [InlineData("0.58", "19 0 10 5 8 18 20")]
     [InlineData("0", "19 0 18 20")]
     [InlineData("-5", "20")]
     public void SpeaksAnAmountDigitByDigitWithItsUnits(string amount, string prompts)

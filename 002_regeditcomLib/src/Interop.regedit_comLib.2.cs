@@ -53,7 +53,7 @@ namespace regedit_comLib {
             this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -95,10 +95,14 @@ namespace regedit_comLib
     }
 
     /// <summary>
-    ///Unadvises every sink helper and releases the connection point</summary>
+    ///Unadvises every sink helper and releases the connection point, on Dispose or when collected</summary>
     internal sealed partial class _IregeditEvents_EventProvider
     {
-        public void Finalize()
+        ~_IregeditEvents_EventProvider()
+        {
+            this.Cleanup();
+        }
+        private void Cleanup()
         {
             if (this.m_ConnectionPoint == null)
             {

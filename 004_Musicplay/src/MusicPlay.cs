@@ -7,7 +7,7 @@ namespace Musicplay
     {
         public bool iszero;
         public bool stop;
-        bool isread;
+        volatile bool isread;
         [DllImport("winmm", EntryPoint = "PlaySound")]
         public static extern bool PlaySound(string szSound, IntPtr hMod, int flags);
         string[] filePath = new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", ".", "+", "*", "=", "十", "百", "千", "万", "元", "您本次消费", "请刷卡", "消费成功", "您本次消费金额超过系统设定上限，请输入密码", "您设置了密码保护，请输入密码", "刷卡成功，请确认", "密码错误", "余额不足，请充值！", "此卡已挂失，无法消费！", "此卡未注册，无法消费！", "此卡类型不符！请换卡！", "读卡失败，请重新刷卡", "请确认消费金额" };
@@ -303,21 +303,21 @@ namespace Musicplay
                 {
                     if(!stop)
                     {
-                        PlaySome((int)(dblleave * (Math.Pow(10, 1))) % 10);
+                        PlaySome((int)Math.Round(dblleave * Math.Pow(10, 1), 3) % 10);
                     }
                 }
                 if (count > 1)
                 {
                     if(!stop)
                     {
-                        PlaySome((int)(dblleave * (Math.Pow(10, 2))) % 10);
+                        PlaySome((int)Math.Round(dblleave * Math.Pow(10, 2), 3) % 10);
                     }
                 }
                 if (count > 2)
                 {
                     if(!stop)
                     {
-                        PlaySome((int)(dblleave * (Math.Pow(10, 3))) % 10);
+                        PlaySome((int)Math.Round(dblleave * Math.Pow(10, 3), 3) % 10);
                     }
                 }
             }

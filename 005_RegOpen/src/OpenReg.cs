@@ -92,6 +92,7 @@ namespace RegOpen
                         link.TargetPath = AppPath;
                         link.Save();
                     }
+                    return true;
                 } catch{}
                 return false;
             }
@@ -128,7 +129,10 @@ namespace RegOpen
                     File.Delete(shortcut);
                 }
             }
-            catch { }
+            catch
+            {
+                return false;
+            }
             return true;
         }
     }

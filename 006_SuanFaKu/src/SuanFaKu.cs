@@ -28,6 +28,8 @@ namespace SuanFaKu
             Pen p = new Pen(sb, thick);
             g1.DrawEllipse(p, thick / 2, thick / 2, width, width);
             sb.Dispose();
+            p.Dispose();
+            g1.Dispose();
             return bmp;
         }
         public void setPicButtonPos(ArrayList Buttons, int buttonR, int circleR, Point center)
