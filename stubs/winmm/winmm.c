@@ -1,4 +1,4 @@
-/* Stand-in for Windows' winmm.dll, the sound device's API, used by 004_Musicplay: PlaySound
+/* Stand-in for Windows' winmm.dll, the sound device's API, used by Musicplay: PlaySound
    writes the name of the sound it is asked to play on a line of standard output. */
 #include <stdio.h>
 
