@@ -56,5 +56,21 @@ namespace regedit_comLib {
             this.Cleanup();
             System.GC.SuppressFinalize(this);
         }
+        ~_IregeditEvents_EventProvider() {
+            this.Cleanup();
+        }
+        /// <summary>
+        ///Unadvises every sink helper and releases the connection point, on Dispose or when collected</summary>
+        private void Cleanup() {
+            if (this.m_ConnectionPoint == null) {
+                return;
+            }
+            foreach (_IregeditEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            }
+            this.m_aEventSinkHelpers.Clear();
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+            this.m_ConnectionPoint = null;
+        }
     }
 }

@@ -93,28 +93,4 @@ namespace regedit_comLib
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern bool regedit_from_file([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string path);
     }
-
-    /// <summary>
-    ///Unadvises every sink helper and releases the connection point, on Dispose or when collected</summary>
-    internal sealed partial class _IregeditEvents_EventProvider
-    {
-        ~_IregeditEvents_EventProvider()
-        {
-            this.Cleanup();
-        }
-        private void Cleanup()
-        {
-            if (this.m_ConnectionPoint == null)
-            {
-                return;
-            }
-            foreach (_IregeditEvents_SinkHelper helper in this.m_aEventSinkHelpers)
-            {
-                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-            }
-            this.m_aEventSinkHelpers.Clear();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-            this.m_ConnectionPoint = null;
-        }
-    }
 }
