@@ -20,27 +20,11 @@ namespace regedit_comLib {
         private IConnectionPoint m_ConnectionPoint;
         private void Init() {
             IConnectionPoint result = null;
-            Guid guid = new Guid(new byte[] {
-                        120,
-                        210,
-                        234,
-                        45,
-                        10,
-                        132,
-                        64,
-                        71,
-                        161,
-                        162,
-                        171,
-                        217,
-                        2,
-                        238,
-                        158,
-                        163});
+            Guid guid = typeof(_IregeditEvents).GUID;
             // A failing HRESULT, such as no connection point for this interface ID, surfaces as an
             // exception and leaves both fields unset.
             m_ConnectionPointContainer.FindConnectionPoint(ref guid, out result);
-            this.m_ConnectionPoint = ((IConnectionPoint)(result));
+            this.m_ConnectionPoint = result;
             // Created only after the lookup succeeds, so a failed Init leaves this null.
             this.m_aEventSinkHelpers = new ArrayList();
         }
