@@ -47,12 +47,12 @@ namespace Musicplay
                             System.Threading.Thread.Sleep(10);
                         }
                         stop = false;
-                        Playcount(num);
+                        PlayAmountToPay(num);
                     }
                     else if (controlid == 2)
                     {
                         isread = true;
-                        Playdenyu(num);
+                        PlayEquals(num);
                         isread = false;
                     }
                     else if (controlid == 3)
@@ -75,19 +75,19 @@ namespace Musicplay
                 });
             th.Start();
         }
-        private void PlaySome(int pice)
+        private void PlaySome(int piece)
         {
             try
             {
-                PlaySound(path + "\\" + pice.ToString() + ".wav", IntPtr.Zero, 0x01);
+                PlaySound(path + "\\" + piece.ToString() + ".wav", IntPtr.Zero, 0x01);
                 System.Threading.Thread.Sleep(500);
             }
-            catch (Exception e)
+            catch
             {
             }
         }
 
-        private void Playcount(double num)
+        private void PlayAmountToPay(double num)
         {
             if (num <= 99999999.0 && num >= 0.0)
             {
@@ -98,11 +98,11 @@ namespace Musicplay
                 {
                     if (num == 0.0)
                     {
-                        PlaySome((int)0);
+                        PlaySome(0);
                     }
                     else
                     {
-                        playCount(num, false, getLever(num), getLever(num));
+                        playCount(num, false, getLevel(num), getLevel(num));
                     }
                 }
                
@@ -116,7 +116,7 @@ namespace Musicplay
                 PlaySome(20);
             }
         }
-        private void Playdenyu(double num)
+        private void PlayEquals(double num)
         {
             if (num >= 0.0)
             {
@@ -124,7 +124,7 @@ namespace Musicplay
                 iszero = false;
                 if (num != 0.0)
                 {
-                    playCount(num, false, getLever(num), getLever(num));
+                    playCount(num, false, getLevel(num), getLevel(num));
                 }
                 else
                 {
@@ -151,7 +151,7 @@ namespace Musicplay
                 PlaySome(12); //播放“*”
             }
         }
-        private int getLever(double leave)
+        private int getLevel(double leave)
         {
             int intleave = (int)leave;
             if (intleave == 0)
@@ -167,7 +167,7 @@ namespace Musicplay
         {
             stop = true;
         }
-        private void playCount(double leave, bool check, int lever, int startlever)
+        private void playCount(double leave, bool check, int level, int startlevel)
         {
             if(stop)
             {
@@ -175,22 +175,22 @@ namespace Musicplay
             }
             int playcount;
             double dblleave = leave;
-            int newlever = getLever(leave);
-            if (newlever != lever)
+            int newlevel = getLevel(leave);
+            if (newlevel != level)
             {
-                lever = newlever;
+                level = newlevel;
                 iszero = true;
                 check = true;
             }
-            if (lever > 8)
+            if (level > 8)
             {
                 return;
             }
-            else if (lever > 4)
+            else if (level > 4)
             {
                 playcount = (int)(leave / 10000);
 
-                playCount(playcount, false, lever % 4, startlever);
+                playCount(playcount, false, level % 4, startlevel);
                 if(!stop)
                 {
                     PlaySome(17); //播放“万”
@@ -198,14 +198,14 @@ namespace Musicplay
 
                 dblleave = leave % 10000;
                 dblleave = System.Convert.ToDouble(dblleave.ToString("0.000"));
-                playCount(dblleave, false, 4, startlever);
+                playCount(dblleave, false, 4, startlevel);
                 return;
             }
-            else if (lever > 3)
+            else if (level > 3)
             {
                 playcount = (int)(leave / 1000);
 
-                playCount(playcount, false, 1, startlever);
+                playCount(playcount, false, 1, startlevel);
                 if(!stop)
                 {
                     PlaySome(16); //播放“千”
@@ -213,42 +213,42 @@ namespace Musicplay
 
                 dblleave = leave % 1000;
                 dblleave = System.Convert.ToDouble(dblleave.ToString("0.000"));
-                playCount(dblleave, true, 3, startlever);
+                playCount(dblleave, true, 3, startlevel);
                 return;
             }
-            else if (lever > 2)
+            else if (level > 2)
             {
                 playcount = (int)(leave / 100);
-                playCount(playcount, true, 1, startlever);
+                playCount(playcount, true, 1, startlevel);
                 if(!stop)
                 {
                     PlaySome(15); //播放“百”
                 }
                 dblleave = leave % 100;
                 dblleave = System.Convert.ToDouble(dblleave.ToString("0.000"));
-                playCount(dblleave, true, 2, startlever);
+                playCount(dblleave, true, 2, startlevel);
                 return;
             }
-            else if (lever > 1)
+            else if (level > 1)
             {
                 playcount = (int)(leave / 10);
-                playCount(playcount, true, 1, startlever);
+                playCount(playcount, true, 1, startlevel);
                 if(!stop)
                 {
                    PlaySome(14); //播放“拾”
                 }
                 dblleave = leave % 10;
                 dblleave = System.Convert.ToDouble(dblleave.ToString("0.000"));
-                playCount(dblleave, false, 1, startlever);
+                playCount(dblleave, false, 1, startlevel);
                 return;
             }
-            else if (lever > 0)
+            else if (level > 0)
             {
                 if (check && iszero)
                 {
                     if (!stop)
                     {
-                        PlaySome((int)0); //播放“0”
+                        PlaySome(0); //播放“0”
                     }
           
                 }
@@ -263,17 +263,17 @@ namespace Musicplay
                 dblleave = System.Convert.ToDouble(dblleave.ToString("0.000"));
                 if (dblleave != 0.0)
                 {
-                    playCount(dblleave, false, 0, startlever);
+                    playCount(dblleave, false, 0, startlevel);
                 }
                 return;
             }
-            else if (lever == 0)
+            else if (level == 0)
             {
                 if(dblleave==0.0)
                 {
                     return;
                 }
-                if (startlever == 0)
+                if (startlevel == 0)
                 {
                     if(!stop)
                     {
