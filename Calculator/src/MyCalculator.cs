@@ -6,7 +6,7 @@ namespace Calculator
     {
         private bool keyisok(char keychar)
         {
-            if ((keychar < '0' || keychar > '9') && keychar != '*' && keychar != '+' && keychar != '.' && keychar != (char)8)
+            if ((keychar < '0' || keychar > '9') && keychar != '*' && keychar != '+' && keychar != '.' && keychar != '\b')
             {
                 return false;
             }
@@ -26,7 +26,7 @@ namespace Calculator
         public double getCount(string expression)
         {
             int status = 0;
-            int temp = 0;
+            int last = 0;
             int i = 0, j = 0, k = 0;
             double[] result = new double[100];
             int[] sign = new int[100];
@@ -50,7 +50,7 @@ namespace Calculator
                         if (isnumber(expression[i]))
                         {
                             status = 1;
-                            result[temp] = (int)((int)expression[i] - 48);
+                            result[last] = expression[i] - '0';
                         }
                         else
                         {
@@ -63,16 +63,16 @@ namespace Calculator
                         {
                             if (k == 0)
                             {
-                                result[temp] = result[temp] * 10 + (int)((int)expression[i] - 48);
+                                result[last] = result[last] * 10 + (expression[i] - '0');
                             }
                             else
                             {
-                                int yu = 1;
+                                int divisor = 1;
                                 for (j = 0; j < k; j++)
                                 {
-                                    yu = yu * 10;
+                                    divisor = divisor * 10;
                                 }
-                                result[temp] = result[temp] + (double)((double)((int)expression[i] - 48) / (double)yu);
+                                result[last] = result[last] + (double)(expression[i] - '0') / divisor;
                                 k++;
                             }
                         }
@@ -90,7 +90,7 @@ namespace Calculator
                         }
                         else
                         {
-                            temp++;
+                            last++;
                             if (expression[i] == '+')
                             {
                                 sign[symbol] = 1;
@@ -108,12 +108,12 @@ namespace Calculator
                     {
                         if (isnumber(expression[i]))
                         {
-                            int yu = 1;
+                            int divisor = 1;
                             for (j = 0; j < k; j++)
                             {
-                                yu *= 10;
+                                divisor *= 10;
                             }
-                            result[temp] = result[temp] + (double)((double)((int)expression[i] - 48) / (double)yu);
+                            result[last] = result[last] + (double)(expression[i] - '0') / divisor;
                             k++;
                             status = 1;
                         }
@@ -127,7 +127,7 @@ namespace Calculator
                         if (isnumber(expression[i]))
                         {
                             status = 1;
-                            result[temp] = (int)((int)expression[i] - 48);
+                            result[last] = expression[i] - '0';
                         }
                         else
                         {
@@ -143,11 +143,11 @@ namespace Calculator
                     return -1;
                 }
             }
-            if (temp < 1)
+            if (last < 1)
             {
                 return result[0];
             }
-            for (j = 0; j < temp; j++)
+            for (j = 0; j < last; j++)
             {
                 if (sign[j] != 1 && sign[j] != 2)
                 {
@@ -163,18 +163,18 @@ namespace Calculator
                 }
             }
             double s = 0.0;
-            for (i = 0; i <= temp; i++)
+            for (i = 0; i <= last; i++)
             {
                 s = s + result[i];
             }
-            s = (double)Convert.ToDouble(Convert.ToDouble(s).ToString("0.000"));
+            s = Convert.ToDouble(s.ToString("0.000"));
             return s;
         }
 
         public bool isOK(String expression, char keychar)
         {
-            int temp = expression.Length;
-            if (!keyisok(keychar) || (temp <= 0 && !isnumber(keychar)))
+            int len = expression.Length;
+            if (!keyisok(keychar) || (len <= 0 && !isnumber(keychar)))
             {
                 return false;
             }
@@ -182,11 +182,11 @@ namespace Calculator
             {
                 if (keychar == '.')
                 {
-                    if (!isnumber(expression[temp-1]))
+                    if (!isnumber(expression[len-1]))
                     {
                         return false;
                     }
-                    for(int j = temp - 1; j >= 0; j--)
+                    for(int j = len - 1; j >= 0; j--)
                     {                        
                         if (!isnumber(expression[j]))
                         {
@@ -202,7 +202,7 @@ namespace Calculator
                     }   
                 }
                 else
-                    if (isnumber(expression[temp - 1]))
+                    if (isnumber(expression[len - 1]))
                     {
                         return true;
                     }
