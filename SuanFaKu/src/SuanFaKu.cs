@@ -39,11 +39,11 @@ namespace SuanFaKu
             for (int i = 0; i < buttonNum; i++)
             {
 
-                double xieBianChang = circleR * getShanjiao(i * jiaodu, 2);
-                double deBianChang = circleR * getShanjiao(i * jiaodu, 1);
+                double offsetX = circleR * getShanjiao(i * jiaodu, 2);
+                double offsetY = circleR * getShanjiao(i * jiaodu, 1);
 
-                double buttonPosX = center.X - xieBianChang;
-                double buttonPosY = center.Y - deBianChang;
+                double buttonPosX = center.X - offsetX;
+                double buttonPosY = center.Y - offsetY;
                 int buttonLeft = (int)(buttonPosX - buttonR / 2);
                 int buttonTop = (int)(buttonPosY - buttonR / 2);
                 ((Control)Buttons[i]).Left = buttonLeft;
